@@ -45,12 +45,20 @@ public class GameControl : MonoBehaviour {
 		AdsManager.instance.HideBanner ();
 	}
 
+	// Under tilt control the device tilt steers.
+	void Update()
+	{
+		if (Constants.tiltcontrol)
+			vehiclecontrols.steerInput = Input.acceleration.x;
+	}
+
 	/// <summary>
-	/// Looks up the lamp children by name under the given vehicle. A missing child leaves the
-	/// current reference unchanged. The brake handlers check backlights for null, but the signal
-	/// handlers use carsignals directly.
+	/// Takes the vehicle's input and looks up the lamp children by name under the given vehicle.
+	/// A missing child leaves the current reference unchanged. The brake handlers check backlights
+	/// for null, but the signal handlers use carsignals directly.
 	/// </summary>
 	public void setDefaultControls(GameObject obj){
+		vehiclecontrols = obj.GetComponent<VehicleStandardInput> ();
 		if (obj.transform.FindChild ("backlights") != null) {
 			backlights = obj.transform.FindChild ("backlights").gameObject;
 		}

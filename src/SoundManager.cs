@@ -44,17 +44,16 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// After the last clip, one press only resets count and plays nothing. With 3 clips the fourth
-	/// press is silent, and an empty array never plays.
+	/// Plays the clips in turn; after the last clip the next press plays the first again. An empty
+	/// array never plays.
 	/// </summary>
 	public void RadioSounds(){
+		if (count >= radiosounds.Length)
+			count = 0;
 		if (count < radiosounds.Length) {
 			source1.clip= radiosounds [count];
 			source1.Play ();
 			count++;
-		}
-		else {
-			count = 0;
 		}
 	}
 	public void ChildHurrah()

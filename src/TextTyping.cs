@@ -18,11 +18,12 @@ public class TextTyping : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Appends one character per textSpeed seconds. count carries over between calls, and text is
-	/// appended rather than cleared.
+	/// Appends one character per textSpeed seconds. Each message is typed from its first letter, and
+	/// text is appended rather than cleared.
 	/// </summary>
 	public void StartTyping(string s)
 	{	line = s.ToCharArray();
+		count = 0;
 		StartCoroutine (startType (line));
 	}
 	IEnumerator startType(char[] s)

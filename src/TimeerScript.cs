@@ -15,10 +15,11 @@ public class TimeerScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The countdown starts at 9:59.
+	/// The countdown starts at 9:59, and runs only once a control is chosen.
 	/// </summary>
 	void settime()
 	{
+		Constants.starttime = false;
         min = 9;
         sec = 59;
 	}

@@ -19,6 +19,7 @@ public class VehicleManager : MonoBehaviour {
 		rand1 = UnityEngine.Random.Range(0,1);
 		transform.GetChild(rand1).gameObject.SetActive (true);
 		cam.m_Target= transform.GetChild(rand1).gameObject.transform;
+		controls.setDefaultControls (transform.GetChild(rand1).gameObject);
 	}
 	
 	// Update is called once per frame

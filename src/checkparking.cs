@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class checkparking : MonoBehaviour {
+	// Passengers boarded, counted by characterMovement.
+	public static int passengerloadcount;
+}
