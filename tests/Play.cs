@@ -36,6 +36,12 @@ public abstract class Play {
 		return Run ("MainMenuScipt.PlayClicked PlayButton", "LevelSelectionScript.LevelSelect " + levelno, "wait 2.5");
 	}
 
+	/// <summary>Into the level, past the objective, with button control.</summary>
+	protected static void Drive() {
+		Level ();
+		Run ("GameControl.objectiveok", "GameControl.ButtonControl ButtonsButton");
+	}
+
 	protected static GameObject Obj(string name) {
 		return Host.Find (name);
 	}
