@@ -25,13 +25,16 @@ public class MenuTests : Play {
 		string output = Run ("MainMenuScipt.MoreApps MoreAppsButton", "MainMenuScipt.feedBack FeedbackButton");
 		Assert.Contains ("open https://play.google.com/store/apps/developer?id=Example+Studio", output);
 		Assert.Contains ("open market://details?id=com.example.flying.car.simulator", output);
+		Assert.Equal (0.8f, Obj ("MoreAppsButton").transform.localScale.x);
+		Run ("MainMenuScipt.buttonUnPress MoreAppsButton");
+		Assert.Equal (1f, Obj ("MoreAppsButton").transform.localScale.x);
 	}
 
 	[Fact]
 	public void ExitDialogShowsWithAnAdHidesAndQuits() {
 		Assert.Contains ("ad: ShowChartBoost", Run ("MainMenuScipt.Exit_Show"));
 		Assert.True (Obj ("ExitDialog").activeSelf);
-		Run ("MainMenuScipt.Exit_No", "MainMenuScipt.buttonUnPress NoButton");
+		Run ("MainMenuScipt.Exit_No");
 		Assert.False (Obj ("ExitDialog").activeSelf);
 		Assert.False (Engine.quit);
 		Run ("MainMenuScipt.Exit_Yes");
