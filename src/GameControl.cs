@@ -314,16 +314,16 @@ public class GameControl : MonoBehaviour {
 	/// Each cycle is 0.3 s on and 0.5 s off, so one blink every 0.8 s. Each pass starts a fresh
 	/// copy, so it runs until StopAllCoroutines and pauses while timeScale is 0.
 	/// </summary>
-	IEnumerator Signalactivated(GameObject temp,GameObject signalbtn)
+	IEnumerator Signalactivated(GameObject lamp,GameObject signalbtn)
 	{	
-		temp.SetActive (true);
+		lamp.SetActive (true);
 		signalbtn.SetActive (true);
 		sound.signalBlinkSounds ();
 		yield return new WaitForSeconds (0.3f);
-		temp.SetActive (false);
+		lamp.SetActive (false);
 		signalbtn.SetActive (false);
 		yield return new WaitForSeconds (0.5f);
-		StartCoroutine(Signalactivated(temp,signalbtn));
+		StartCoroutine(Signalactivated(lamp,signalbtn));
 	}
 	#region RewarVideo
 	/// <summary>

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class characterMovement : MonoBehaviour {
-	GameObject temp;
+	GameObject door;
 	bool done;
 	public GameObject dollar;
 	public Text cashtext;
@@ -19,8 +19,8 @@ public class characterMovement : MonoBehaviour {
 		
 		// Walks toward the "door"-tagged object at 0.06 units per frame, so such an object must
 		// exist.
-		temp = GameObject.FindGameObjectWithTag ("door");
-		transform.position = Vector3.MoveTowards (transform.position, temp.transform.position, 0.06f);
+		door = GameObject.FindGameObjectWithTag ("door");
+		transform.position = Vector3.MoveTowards (transform.position, door.transform.position, 0.06f);
 		// Boarding is a 1-unit forward ray hitting "Player". It adds 500 to saved cash and is
 		// counted once, because the object disables itself in the same frame.
 		if (Physics.Raycast (transform.position, transform.forward, out hit, 1)) {
