@@ -34,7 +34,6 @@ namespace UnityEngine {
 		public bool activeSelf { get; private set; } = true;
 		public List<Component> components = new List<Component> ();
 		public Transform transform;
-		public GameObject gameObject { get { return this; } }
 
 		public GameObject (string name) {
 			this.name = name;
